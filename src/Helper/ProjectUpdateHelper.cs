@@ -2,15 +2,15 @@ using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using DevExpress.Xpo.Metadata;
-using TigerSoftware.BusinessObjects;
+using QuabeRa.BusinessObjects;
 using System;
 using System.Linq;
 using System.Dynamic;
-using TigerSoftware.Core.BusinessObjects;
-using TigerSoftware.Core.Enums;
-using TigerSoftware.Data.Helper;
-using TigerSoftware.Core.Singletons;
-using TigerSoftware.Proxies;
+using QuabeRa.Core.BusinessObjects;
+using QuabeRa.Core.Enums;
+using QuabeRa.Data.Helper;
+using QuabeRa.Core.Singletons;
+using QuabeRa.Proxies;
 using DevExpress.Persistent.BaseImpl;
 
 namespace Esb.UI.Helper
@@ -235,6 +235,7 @@ namespace Esb.UI.Helper
                         aspect.Name = string.Empty;
                     }
 
+                    aspect.Xml = mod.Xml;
                     mainDifference.Aspects.Add(aspect);
                     mainDifference.Save();
                 }
@@ -337,9 +338,9 @@ namespace Esb.UI.Helper
             prop.PropertyDescription = property.PropertyDescription;
             prop.PropertyEditor = GetPropertyType(property);
             prop.PropertyName = property.PropertyName;
-            prop.VisibleInDetail = prop.VisibleInDetail;
-            prop.VisibleInList = prop.VisibleInList;
-            prop.VisibleInListLookup = prop.VisibleInListLookup;
+            prop.VisibleInDetail = property.VisibleInDetail;
+            prop.VisibleInList = property.VisibleInList;
+            prop.VisibleInListLookup = property.VisibleInListLookup;
             foreach (BOPropertyItem item in property.PropertyItems)
             {
                 FormPropertyItemObject newitem = new FormPropertyItemObject(property.Session);
@@ -426,22 +427,22 @@ namespace Esb.UI.Helper
         {
             switch (calc.PropertyType)
             {
-                case TigerSoftware.Utils.Enums.FieldTypes.Decimal:
+                case QuabeRa.Utils.Enums.FieldTypes.Decimal:
                     {
                         return CalcPropertyTypes.Decimal;
                     }
 
-                case TigerSoftware.Utils.Enums.FieldTypes.DateTime:
+                case QuabeRa.Utils.Enums.FieldTypes.DateTime:
                     {
                         return CalcPropertyTypes.DateTime;
                     }
 
-                case TigerSoftware.Utils.Enums.FieldTypes.Bytes:
+                case QuabeRa.Utils.Enums.FieldTypes.Bytes:
                     {
                         return CalcPropertyTypes.Bytes;
                     }
 
-                case TigerSoftware.Utils.Enums.FieldTypes.Boolean:
+                case QuabeRa.Utils.Enums.FieldTypes.Boolean:
                     {
                         return CalcPropertyTypes.Boolean;
                     }
@@ -458,117 +459,117 @@ namespace Esb.UI.Helper
         {
             switch (property.PropertyEditor)
             {
-                case TigerSoftware.Utils.Enums.Editors.Boolean:
+                case QuabeRa.Utils.Enums.Editors.Boolean:
                     {
                         return PropertyEditorType.Boolean;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Dropdown:
+                case QuabeRa.Utils.Enums.Editors.Dropdown:
                     {
                         return PropertyEditorType.DropdownList;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Email:
+                case QuabeRa.Utils.Enums.Editors.Email:
                     {
                         return PropertyEditorType.Email;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Flags:
+                case QuabeRa.Utils.Enums.Editors.Flags:
                     {
                         return PropertyEditorType.Flags;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Font:
+                case QuabeRa.Utils.Enums.Editors.Font:
                     {
                         return PropertyEditorType.Font;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Geo:
+                case QuabeRa.Utils.Enums.Editors.Geo:
                     {
                         return PropertyEditorType.Geo;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Image:
+                case QuabeRa.Utils.Enums.Editors.Image:
                     {
                         return PropertyEditorType.Image;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Language:
+                case QuabeRa.Utils.Enums.Editors.Language:
                     {
                         return PropertyEditorType.Language;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Memo:
+                case QuabeRa.Utils.Enums.Editors.Memo:
                     {
                         return PropertyEditorType.Memo;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Month:
+                case QuabeRa.Utils.Enums.Editors.Month:
                     {
                         return PropertyEditorType.Month;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Null:
+                case QuabeRa.Utils.Enums.Editors.Null:
                     {
                         return PropertyEditorType.Null;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Number:
+                case QuabeRa.Utils.Enums.Editors.Number:
                     {
                         return PropertyEditorType.Number;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Percent:
+                case QuabeRa.Utils.Enums.Editors.Percent:
                     {
                         return PropertyEditorType.Percent;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Phone:
+                case QuabeRa.Utils.Enums.Editors.Phone:
                     {
                         return PropertyEditorType.Phone;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Price:
+                case QuabeRa.Utils.Enums.Editors.Price:
                     {
                         return PropertyEditorType.Price;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Signature:
+                case QuabeRa.Utils.Enums.Editors.Signature:
                     {
                         return PropertyEditorType.Sketcher;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Speech:
+                case QuabeRa.Utils.Enums.Editors.Speech:
                     {
                         return PropertyEditorType.Speech;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Special:
+                case QuabeRa.Utils.Enums.Editors.Special:
                     {
                         return PropertyEditorType.Special;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Text:
+                case QuabeRa.Utils.Enums.Editors.Text:
                     {
                         return PropertyEditorType.Text;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Time:
+                case QuabeRa.Utils.Enums.Editors.Time:
                     {
                         return PropertyEditorType.Time;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Unit:
+                case QuabeRa.Utils.Enums.Editors.Unit:
                     {
                         return PropertyEditorType.Unit;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Week:
+                case QuabeRa.Utils.Enums.Editors.Week:
                     {
                         return PropertyEditorType.Week;
                     }
 
-                case TigerSoftware.Utils.Enums.Editors.Year:
+                case QuabeRa.Utils.Enums.Editors.Year:
                     {
                         return PropertyEditorType.Year;
                     }

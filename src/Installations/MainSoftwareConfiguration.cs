@@ -21,11 +21,11 @@ namespace Esb.UI.Installations
 
         /// <summary>
         /// LocalFolder starts with a backslash so plain concatenation joins it to the AppData path,
-        /// giving "&lt;LocalAppData&gt;\QuabeRa\ESB\ESB".
+        /// giving "&lt;LocalAppData&gt;\QuabeRa\ESB", the folder of EsbDataHelper's data file.
         /// </summary>
         public override string LocalDirectory =>
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) +
-            Path.Combine(LocalFolder, StorageFolderName);
+            LocalFolder;
 
         public override string GetDataDirectory()
         {

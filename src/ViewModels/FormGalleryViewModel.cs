@@ -1,14 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
-using TigerSoftware.Core.BusinessObjects;
-using TigerSoftware.Core.Enums;
-using TigerSoftware.Core.Interfaces;
-using TigerSoftware.Model.Helper;
-using TigerSoftware.Model.Interfaces;
-using TigerSoftware.Model.ToolBox;
-using TigerSoftware.Model.ViewModels;
-using TigerSoftware.Utils;
-using TigerSoftware.Utils.Extensions;
+using QuabeRa.Core.BusinessObjects;
+using QuabeRa.Core.Enums;
+using QuabeRa.Core.Interfaces;
+using QuabeRa.Model.Helper;
+using QuabeRa.Model.Interfaces;
+using QuabeRa.Model.ToolBox;
+using QuabeRa.Model.ViewModels;
+using QuabeRa.Utils;
 
 namespace Esb.UI.ViewModels
 {
@@ -74,14 +73,13 @@ namespace Esb.UI.ViewModels
     }
 
     /// <summary>
-    /// The base constructor already runs InitializeGallery through the virtual call. Running it
-    /// again here adds every licensed form type a second time.
+    /// The base constructor runs InitializeGallery through the virtual call, so the gallery is
+    /// filled once.
     /// </summary>
     public class ExpressGalleryViewModel : FormGalleryViewModel
     {
         public ExpressGalleryViewModel()
         {
-            InitializeGallery();
         }
 
         #region Protected Methods

@@ -1,11 +1,11 @@
 using Esb.UI.Interfaces;
 using System;
 using System.Collections.Generic;
-using TigerSoftware.Core.BusinessObjects;
-using TigerSoftware.Model.Helper;
-using TigerSoftware.Model.Interfaces;
-using TigerSoftware.Model.ToolBox;
-using TigerSoftware.Model.ViewModels;
+using QuabeRa.Core.BusinessObjects;
+using QuabeRa.Model.Helper;
+using QuabeRa.Model.Interfaces;
+using QuabeRa.Model.ToolBox;
+using QuabeRa.Model.ViewModels;
 
 namespace Esb.UI.ViewModels
 {

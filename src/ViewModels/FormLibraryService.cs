@@ -4,10 +4,10 @@ using Esb.UI.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TigerSoftware.Core.BusinessObjects;
-using TigerSoftware.Data;
-using TigerSoftware.Data.Helper;
-using TigerSoftware.Xaf.ModuleBase.Interfaces;
+using QuabeRa.Core.BusinessObjects;
+using QuabeRa.Data;
+using QuabeRa.Data.Helper;
+using QuabeRa.Xaf.ModuleBase.Interfaces;
 
 namespace Esb.UI.ViewModels
 {

@@ -1,11 +1,11 @@
 using Esb.UI.Interfaces;
 using System;
 using System.Windows.Forms;
-using TigerSoftware.Data;
-using TigerSoftware.Utils.Events;
-using TigerSoftware.Xaf.ModuleBase.Interfaces;
-using TigerSoftware.Xaf.ModuleBase.Services;
-using TigerSoftware.Xaf.ModuleBase.ViewModels;
+using QuabeRa.Data;
+using QuabeRa.Utils.Events;
+using QuabeRa.Xaf.ModuleBase.Interfaces;
+using QuabeRa.Xaf.ModuleBase.Services;
+using QuabeRa.Xaf.ModuleBase.ViewModels;
 
 namespace Esb.UI.ViewModels
 {
@@ -49,7 +49,7 @@ namespace Esb.UI.ViewModels
             }
         }
 
-        public DevExpress.Xpo.XPCollection<TigerSoftware.Core.BusinessObjects.FormObject> LibraryItems
+        public DevExpress.Xpo.XPCollection<QuabeRa.Core.BusinessObjects.FormObject> LibraryItems
         {
             get
             {

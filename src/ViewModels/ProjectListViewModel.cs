@@ -7,13 +7,13 @@ using Esb.UI.Controls;
 using Esb.UI.Helper;
 using Esb.UI.Interfaces;
 using Esb.UI.Modules;
-using TigerSoftware.Core.BusinessObjects;
-using TigerSoftware.Data;
-using TigerSoftware.Data.Helper;
-using TigerSoftware.Utils;
-using TigerSoftware.Xaf.ModuleBase.Interfaces;
-using TigerSoftware.Xaf.ModuleBase.Utils;
-using TigerSoftware.Xaf.ModuleBase.ViewModels;
+using QuabeRa.Core.BusinessObjects;
+using QuabeRa.Data;
+using QuabeRa.Data.Helper;
+using QuabeRa.Utils;
+using QuabeRa.Xaf.ModuleBase.Interfaces;
+using QuabeRa.Xaf.ModuleBase.Utils;
+using QuabeRa.Xaf.ModuleBase.ViewModels;
 
 namespace Esb.UI.ViewModels
 {

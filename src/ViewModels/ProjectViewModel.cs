@@ -13,7 +13,6 @@ namespace Esb.UI.ViewModels {
     using QuabeRa.Data.Helper;
     using QuabeRa.Installation;
     using QuabeRa.Installation.Helper;
-    using QuabeRa.Model.Base;
     using QuabeRa.Model.Controls;
     using QuabeRa.Model.Interfaces;
     using QuabeRa.Model.Models;
@@ -21,7 +20,6 @@ namespace Esb.UI.ViewModels {
     using QuabeRa.Model.Visuals;
     using QuabeRa.Utils;
     using QuabeRa.Utils.Events;
-    using QuabeRa.Utils.Extensions;
     using QuabeRa.Xaf.ModuleBase.Interfaces;
 
     public class ProjectViewModel : ModelViewModelBase, IProjectViewModel, IModuleViewModel, ISchemaViewModel, DevExpress.Mvvm.ISupportParentViewModel {

@@ -1,0 +1,9 @@
+using DevExpress.XtraBars.Ribbon;
+
+namespace QuabeRa.Xaf.ModuleBase.Interfaces
+{
+    public interface IRibbonControl
+    {
+        RibbonControl Ribbon { get; }
+    }
+}
