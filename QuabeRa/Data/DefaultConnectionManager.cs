@@ -1,14 +1,14 @@
 using System.Data;
 using System.IO;
 using DevExpress.Xpo;
-using QuabeRa.Data.Helper;
 using QuabeRa.Utils;
 
 namespace QuabeRa.Data
 {
     /// <summary>
     /// The program's own data file: Path.Combine(GetDataDirectory(), DatabaseName) of the
-    /// registered SoftwareConfiguration, created on first use, with one shared session.
+    /// registered SoftwareConfiguration, created on first use, with one shared session (a plain
+    /// session: a commit writes what was saved or changed, not an object that was only created).
     /// </summary>
     public class DefaultConnectionManager
     {
@@ -18,7 +18,7 @@ namespace QuabeRa.Data
         private DefaultConnectionManager()
         {
             var config = TypeRepository.GetItem<SoftwareConfiguration>();
-            session = ConnectionHelper.GetSession(Path.Combine(config.GetDataDirectory(), config.DatabaseName), true);
+            session = new Session(Path.Combine(config.GetDataDirectory(), config.DatabaseName));
         }
 
         public static DefaultConnectionManager Instance

@@ -27,7 +27,9 @@ namespace DevExpress.Xpo
     /// Table XPObject (Oid, Type) lists the stored objects, XPValue (Oid, Name, Value) their
     /// persisted property values: references as the Oid, owned lists as comma-separated Oids,
     /// images as PNG, enums as numbers. An object is loaded once per session, when first asked
-    /// for. New, changed and deleted objects are written by CommitTransaction in one transaction.
+    /// for. CommitTransaction writes in one transaction the deleted objects and the pending ones: a
+    /// unit of work's new and changed objects; a session's changed stored objects and the objects
+    /// given to Save, with the new objects these reach through references and owned lists.
     /// </summary>
     public class Session : IDataLayer, IDisposable
     {
@@ -37,6 +39,7 @@ namespace DevExpress.Xpo
         private readonly List<PersistentBase> news = new List<PersistentBase>();
         private readonly List<PersistentBase> changed = new List<PersistentBase>();
         private readonly List<PersistentBase> deleted = new List<PersistentBase>();
+        private readonly List<PersistentBase> saved = new List<PersistentBase>();
         private SqliteConnection connection;
         private bool materializing;
 
@@ -100,6 +103,7 @@ namespace DevExpress.Xpo
         public void Save(object obj)
         {
             MarkChanged((PersistentBase)obj);
+            saved.Add((PersistentBase)obj);
         }
 
         public void Save(ICollection objects)
@@ -121,23 +125,55 @@ namespace DevExpress.Xpo
             item.IsDeleted = true;
         }
 
+        /// <summary>Whether the object is deleted: marked in this transaction, or its deletion committed.</summary>
         public bool IsObjectToDelete(object obj)
         {
-            return deleted.Contains(obj as PersistentBase);
+            return (obj as PersistentBase)?.IsDeleted == true;
         }
 
         /// <summary>The new, changed and deleted objects not yet committed.</summary>
         public ICollection GetObjectsToSave()
         {
-            return news.Concat(changed).Concat(deleted).Distinct().ToList();
+            return Pending().Concat(deleted).Distinct().ToList();
+        }
+
+        private List<PersistentBase> Pending()
+        {
+            if (this is UnitOfWork)
+            {
+                return news.Concat(changed).Except(deleted).Distinct().ToList();
+            }
+            var result = new List<PersistentBase>();
+            var stack = new Stack<PersistentBase>(changed.Concat(saved));
+            while (stack.Count > 0)
+            {
+                var obj = stack.Pop();
+                if (result.Contains(obj) || deleted.Contains(obj))
+                {
+                    continue;
+                }
+                result.Add(obj);
+                foreach (var value in Members(obj.GetType()).Select(p => p.GetValue(obj)))
+                {
+                    foreach (var item in value is IXPList ? ((IEnumerable)value).Cast<PersistentBase>() : new[] { value as PersistentBase })
+                    {
+                        if (item != null && news.Contains(item))
+                        {
+                            stack.Push(item);
+                        }
+                    }
+                }
+            }
+            return result;
         }
 
         public void CommitTransaction()
         {
+            var pending = Pending();
             Execute("BEGIN");
             try
             {
-                foreach (var obj in news.Concat(changed).Except(deleted))
+                foreach (var obj in pending)
                 {
                     Write(obj);
                 }
@@ -153,8 +189,9 @@ namespace DevExpress.Xpo
                 Execute("ROLLBACK");
                 throw;
             }
-            news.Clear();
+            news.RemoveAll(pending.Contains);
             changed.Clear();
+            saved.Clear();
             deleted.Clear();
         }
 
@@ -173,6 +210,7 @@ namespace DevExpress.Xpo
             var restore = changed.Concat(deleted).Except(news).Distinct().ToList();
             news.Clear();
             changed.Clear();
+            saved.Clear();
             deleted.Clear();
             foreach (var obj in restore)
             {

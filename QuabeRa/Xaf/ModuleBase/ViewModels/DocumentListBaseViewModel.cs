@@ -37,8 +37,12 @@ namespace QuabeRa.Xaf.ModuleBase.ViewModels
             get { return viewModelObjects.Session.GetObjectsToSave().Count > 0; }
         }
 
+        /// <summary>
+        /// Saves the listed objects and commits: an object that never joined the list stays out.
+        /// </summary>
         public void Save()
         {
+            viewModelObjects.Session.Save(viewModelObjects);
             viewModelObjects.Session.CommitTransaction();
         }
     }
