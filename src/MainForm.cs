@@ -17,7 +17,6 @@ using QuabeRa.Core.Helpers;
 using QuabeRa.Core.Interfaces;
 using QuabeRa.Data;
 using QuabeRa.Utils;
-using QuabeRa.Xaf.ModuleBase;
 using QuabeRa.Xaf.ModuleBase.Controls;
 using QuabeRa.Xaf.ModuleBase.Interfaces;
 using QuabeRa.Xaf.ModuleBase.Modules;

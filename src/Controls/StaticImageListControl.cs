@@ -15,7 +15,7 @@ namespace Esb.UI.Controls
         {
             Text = "Images";
             grid.RowTemplate.Height = 48;
-            grid.Columns.Add(new DataGridViewImageColumn { DataPropertyName = nameof(StaticImageObject.Image), HeaderText = "Image (double-click)", ImageLayout = DataGridViewImageCellLayout.Zoom });
+            grid.Columns.Add(new DataGridViewImageColumn { DataPropertyName = nameof(StaticImageObject.Image), HeaderText = "Image (double-click)", ImageLayout = DataGridViewImageCellLayout.Zoom, DefaultCellStyle = { NullValue = null } });
             AddColumn(nameof(StaticImageObject.URL), "URL");
             grid.CellDoubleClick += (s, e) =>
             {

@@ -45,6 +45,7 @@ namespace Esb.UI.Controls
             buttons.Controls.Add(remove);
             buttons.Controls.Add(add);
             grid.DataSource = source;
+            grid.CellClick += (s, e) => grid.BeginEdit(false);
             Controls.Add(grid);
             Controls.Add(buttons);
             Size = new Size(560, 300);

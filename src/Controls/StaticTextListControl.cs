@@ -18,7 +18,7 @@ namespace Esb.UI.Controls
             AddColumn(nameof(StaticTextObject.Description), "Description");
             Controls.Add(txtRtf);
             Height += txtRtf.Height;
-            source.CurrentChanged += (s, e) => ShowCurrent();
+            grid.CurrentCellChanged += (s, e) => ShowCurrent();
             txtRtf.TextChanged += (s, e) =>
             {
                 if (!loading && Current != null) Current.RTF = txtRtf.Rtf;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using QuabeRa.Xaf.ModuleBase;
 using QuabeRa.Xaf.ModuleBase.Modules;
 using QuabeRa.Xaf.ModuleBase.Utils;
 using QuabeRa.Commands;
