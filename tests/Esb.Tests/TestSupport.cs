@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Esb.UI;
 using Esb.UI.Installations;
 using Esb.UI.Module.Helper;
+using Esb.UI.ViewModels;
 using QuabeRa.Core;
 using QuabeRa.Core.Interfaces;
 using QuabeRa.Data;
@@ -46,10 +49,14 @@ namespace Esb.Tests
         {
             var queue = new Queue<Func<Form, bool>>(answers);
             var timer = new Timer { Interval = 50 };
+            var deadline = DateTime.Now.AddSeconds(20);
             timer.Tick += (s, e) =>
             {
                 var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                if (form != null && queue.Count > 0 && queue.Peek()(form))
+                // A dialog that no answer fits is closed after a while: a broken job fails, not waits.
+                if (form != null && DateTime.Now > deadline)
+                    form.Close();
+                else if (form != null && queue.Count > 0 && queue.Peek()(form))
                     queue.Dequeue();
             };
             timer.Start();
@@ -73,6 +80,29 @@ namespace Esb.Tests
                 button?.PerformClick();
                 return button != null;
             };
+        }
+
+        /// <summary>An answer that types the texts into the dialog's text boxes, in order, then presses the button.</summary>
+        public static Func<Form, bool> Typing(string button, params string[] texts)
+        {
+            return form =>
+            {
+                foreach (var pair in All(form).OfType<TextBox>().Zip(texts, (box, text) => new { box, text }))
+                    pair.box.Text = pair.text;
+                return Press(button)(form);
+            };
+        }
+
+        /// <summary>The main form's view model (its field), as the program joins the modules to it.</summary>
+        public static MainViewModel ViewModelOf(MainForm form)
+        {
+            return (MainViewModel)typeof(MainForm).GetField("viewModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>An answer that presses the button of a dialog that shows this text.</summary>
+        public static Func<Form, bool> Says(string text, string button = "OK")
+        {
+            return form => All(form).OfType<Label>().Any(l => l.Text.Contains(text)) && Press(button)(form);
         }
 
         /// <summary>An answer that chooses this file in an open or save dialog.</summary>

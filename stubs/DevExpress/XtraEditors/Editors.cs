@@ -11,8 +11,6 @@ namespace DevExpress.XtraEditors;
 
 public class XtraForm : Form { }
 
-public class XtraUserControl : UserControl { }
-
 public class SimpleButton : Button { }
 
 public enum LabelAutoSizeMode { Default, None }
@@ -113,12 +111,6 @@ public class ComboBoxEdit : ComboBox
 
     public RepositoryItemComboBox Properties { get; }
     public object EditValue { get => SelectedItem; set => SelectedItem = value; }
-}
-
-public class SpinEdit : NumericUpDown
-{
-    public RepositoryItem Properties { get; } = new RepositoryItem();
-    public object EditValue { get => Value; set => Value = Convert.ToDecimal(value); }
 }
 
 public class PictureEdit : PictureBox

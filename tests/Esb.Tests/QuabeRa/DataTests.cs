@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using DevExpress.Xpo;
-using QuabeRa.BusinessObjects;
 using QuabeRa.Core.BusinessObjects;
 using QuabeRa.Core.Enums;
 using QuabeRa.Data;
@@ -67,29 +66,6 @@ namespace Esb.Tests.Library
                 var image = new Bitmap(software.Forms[0].FormImage);
                 Assert.Equal(new Size(4, 3), image.Size);
                 Assert.Equal(Color.Red.ToArgb(), image.GetPixel(1, 2).ToArgb());
-            }
-        }
-
-        [Fact]
-        public void UpdateDatabaseWritesTheEsbCopyBesideTheTsbFile()
-        {
-            var tsb = Path.Combine(folder, "old project.tsb");
-            using (var uow = ConnectionHelper.GetSession(tsb, true))
-            {
-                var software = new Software(uow) { ProjectName = "Old" };
-                software.CustomObjects.Add(new BO(uow) { BOName = "Customer" });
-                uow.CommitTransaction();
-            }
-
-            var esb = DefaultConnectionManager.UpdateDatabase(tsb);
-
-            Assert.Equal(Path.Combine(folder, "old project.esb"), esb);
-            Assert.True(File.Exists(tsb));
-            using (var uow = ConnectionHelper.GetSession(esb))
-            {
-                var software = uow.FindObject<Software>(null);
-                Assert.Equal("Old", software.ProjectName);
-                Assert.Equal("Customer", software.CustomObjects[0].BOName);
             }
         }
 

@@ -10,11 +10,6 @@ namespace QuabeRa.Xaf.ModuleBase.Utils
     {
         private static readonly List<IMainForm> windows = new List<IMainForm>();
 
-        public static IList<IMainForm> Windows
-        {
-            get { return windows.AsReadOnly(); }
-        }
-
         public static void Register(IMainForm window)
         {
             if (!windows.Contains(window))
