@@ -323,7 +323,8 @@ namespace Esb.UI
 
         /// <summary>
         /// If the default browser launch fails with a Win32Exception, the page is opened in
-        /// Internet Explorer instead; a failure there is not caught.
+        /// Internet Explorer instead (through xdg-open on Unix, where Mono's launch of a link
+        /// fails); a failure there is not caught.
         /// </summary>
         private void ShowHelp()
         {
@@ -335,7 +336,7 @@ namespace Esb.UI
             }
             catch (System.ComponentModel.Win32Exception)
             {
-                Process.Start("IExplore.exe", tmpurl);
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "IExplore.exe", tmpurl);
             }
         }
 
@@ -478,7 +479,7 @@ namespace Esb.UI
             }
             catch (System.ComponentModel.Win32Exception)
             {
-                Process.Start("IExplore.exe", tmpurl);
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "IExplore.exe", tmpurl);
             }
         }
 
