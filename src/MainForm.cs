@@ -342,7 +342,7 @@ namespace Esb.UI
 
         /// <summary>
         /// Runs save prompt, module disposal, connection close and testing-folder removal before
-        /// the designer components are released; any exception in that block is swallowed so base
+        /// the designer components are released; any exception in that block is shown, and base
         /// disposal still runs.
         /// </summary>
         protected override void Dispose(bool disposing)
@@ -393,8 +393,9 @@ namespace Esb.UI
                     Directory.Delete(DesktopConfiguration.EsbTestingFolder(), true);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                XtraMessageBox.Show(ex.Message, "Close Error");
             }
 
             if (disposing && (components != null))

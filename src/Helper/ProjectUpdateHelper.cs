@@ -212,7 +212,7 @@ namespace Esb.UI.Helper
             XPClassInfo classInfo = session.GetClassInfo(typeof(ModelChangeAspect));
             SortingCollection sorting = new SortingCollection();
             sorting.Add(new SortProperty("UpdateTimestamp", SortingDirection.Ascending));
-            var resultCollection = session.GetObjects(classInfo, null, null, 0, false, true);
+            var resultCollection = session.GetObjects(classInfo, null, sorting, 0, false, true);
             if (resultCollection == null || resultCollection.Count == 0) return false;
 
             // A single ModelDifference in the "Win" context collects every aspect. Saving it on

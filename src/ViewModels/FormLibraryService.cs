@@ -72,11 +72,15 @@ namespace Esb.UI.ViewModels
                 var control = new LibraryCaptionControl();
                 control.Initialize(form);
                 // The caption is edited on the object itself. Only OK commits and notifies, and
-                // Cancel leaves the in-memory change unsaved.
+                // Cancel gives the form back its stored caption.
                 if (main.ShowMessage(control) == System.Windows.Forms.DialogResult.OK)
                 {
                     Save();
                     RaiseChangedEvent();
+                }
+                else
+                {
+                    form.Reload();
                 }
             }
         }

@@ -81,6 +81,10 @@ namespace Esb.UI.ViewModels
                 {
                     Save();
                 }
+                else
+                {
+                    ((ProjectObject)SelectedItem).Reload();
+                }
             }
 
         }
@@ -115,7 +119,13 @@ namespace Esb.UI.ViewModels
                     return;
                 }
 
-                // Copies the database file. The copy fails if the target file already exists.
+                // Copies the database file. A file already at the target is kept.
+                if (File.Exists(newProj.Location))
+                {
+                    XtraMessageBox.Show("Project file already exists", "Save As Error");
+                    return;
+                }
+
                 File.Copy(proj.Location, newProj.Location);
 
                 using (var session = ConnectionHelper.GetSession(newProj.Location))
@@ -204,9 +214,9 @@ namespace Esb.UI.ViewModels
 
                         XtraMessageBox.Show("Repair was completed successfully");
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        XtraMessageBox.Show("Database is being used by another process", "Repair Failed");
+                        XtraMessageBox.Show(ex.Message, "Repair Failed");
                     }
                     finally
                     {

@@ -156,7 +156,7 @@ namespace Esb.UI.ViewModels {
 
         /// <summary>
         /// The caption dialog is shown before the item is added, so the library stores whatever the
-        /// user entered there.
+        /// user entered there; Cancel adds nothing.
         /// </summary>
         public void AddFormToLibrary() {
             var selected = this.GetForm(this.SelectedForm);
@@ -165,8 +165,8 @@ namespace Esb.UI.ViewModels {
                 var control = new LibraryCaptionControl();
                 control.Initialize(libItem);
 
-                this.mainViewModel.ShowMessage(control);
-                this.mainViewModel.LibraryService.AddForm(libItem);
+                if(this.mainViewModel.ShowMessage(control) == System.Windows.Forms.DialogResult.OK)
+                    this.mainViewModel.LibraryService.AddForm(libItem);
             }
         }
 
@@ -211,6 +211,8 @@ namespace Esb.UI.ViewModels {
 
                     image.Save(Path.Combine(imagePath, form.FormImageName + "_32x32.png"));
                     image2.Save(Path.Combine(imagePath, form.FormImageName + ".png"));
+                    image.Dispose();
+                    image2.Dispose();
                 }
             }
         }

@@ -40,10 +40,12 @@ namespace Esb.Tests
         }
 
         [Fact]
-        public void OpenDetailKeepsChangesOnOk()
+        public void OpenDetailKeepsChangesOnOkOnly()
         {
             var project = Store(Path.Combine(Folder, "shop.esb"));
             Projects.SelectedItem = project;
+            TestSupport.Answering(Projects.OpenDetail, TestSupport.Typing("Cancel", "Kiosk"));
+            Assert.Equal("Shop", project.Name);
 
             TestSupport.Answering(Projects.OpenDetail, TestSupport.Typing("OK", "Corner shop"));
 
@@ -62,6 +64,7 @@ namespace Esb.Tests
             }
             Projects.SelectedItem = Store(source);
             var copy = Path.Combine(Folder, "copy.esb");
+            TestSupport.Answering(Projects.SaveAs, TestSupport.Typing("OK", "Shop copy", "", "", source), TestSupport.Says("already exists"));
 
             StopsAtTheDiagram(() => TestSupport.Answering(Projects.SaveAs, TestSupport.Typing("OK", "Shop copy", "", "", copy)));
 

@@ -183,6 +183,8 @@ namespace Esb.Tests
         {
             project.GetForm(Add()).Properties.Add(new FormPropertyObject(project.Session) { PropertyName = "Total" });
             var caption = Guid.NewGuid().ToString();
+            TestSupport.Answering(project.AddFormToLibrary, TestSupport.Typing("Cancel", caption));
+            Assert.DoesNotContain(main.LibraryItems, f => f.Caption == caption);
             TestSupport.Answering(project.AddFormToLibrary, TestSupport.Typing("OK", caption));
             var item = main.LibraryItems.Single(f => f.Caption == caption);
             Assert.Equal("", item.Name);
@@ -207,6 +209,7 @@ namespace Esb.Tests
                 TestSupport.Answering(() => gallery.RenameItem(item()), TestSupport.Typing(button, "Street"));
                 Assert.Equal(button == "OK" ? "Street" : "Address", stored());
                 Assert.Equal(stored(), item().Caption);
+                Assert.Equal(stored(), form.Caption);
             }
             gallery.RemoveItem(item());
             Assert.Null(item());

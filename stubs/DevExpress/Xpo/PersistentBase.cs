@@ -37,6 +37,11 @@ namespace DevExpress.Xpo
             Session.Delete(this);
         }
 
+        public void Reload()
+        {
+            Session.Reload(this);
+        }
+
         /// <summary>Sets the field; when the value differs, marks the object changed and raises PropertyChanged.</summary>
         protected bool SetPropertyValue<T>(string propertyName, ref T propertyValueHolder, T newValue)
         {

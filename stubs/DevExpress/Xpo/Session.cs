@@ -219,6 +219,13 @@ namespace DevExpress.Xpo
             }
         }
 
+        /// <summary>Gives the object back its stored values; it is no longer changed.</summary>
+        public void Reload(object obj)
+        {
+            changed.Remove((PersistentBase)obj);
+            Fill((PersistentBase)obj);
+        }
+
         public void Dispose()
         {
             connection?.Dispose();
