@@ -20,15 +20,6 @@ namespace QuabeRa.BusinessObjects
             Root = new XmlNode(document.DocumentElement);
         }
 
-        /// <summary>The first element named tag: the root itself or one of its descendants; null if none.</summary>
-        public XmlNode FindChild(string tag)
-        {
-            if (Root.Tag == tag)
-                return Root;
-            var element = document.DocumentElement.GetElementsByTagName(tag).OfType<XmlElement>().FirstOrDefault();
-            return element == null ? null : new XmlNode(element);
-        }
-
         /// <summary>The document as a string.</summary>
         public string Save()
         {

@@ -28,40 +28,40 @@ namespace Esb.UI.Helper
                 // The file must hold a Software record. With none, project is null and the first
                 // property read throws.
                 Software project = session.FindObject<Software>(null);
-                SoftwareObject oldProject = new SoftwareObject(session);
-                oldProject.Brandable = project.Brandable;
-                oldProject.Category = project.Category;
-                oldProject.Customizable = project.Customizable;
-                oldProject.IconPath = project.IconPath;
-                oldProject.ImageSplashScreen = project.ImageSplashScreen;
-                oldProject.InstallationGUID = project.InstallationGUID;
-                oldProject.ProjectDescription = project.ProjectDescription;
-                oldProject.ProjectName = project.ProjectName;
+                SoftwareObject newProject = new SoftwareObject(session);
+                newProject.Brandable = project.Brandable;
+                newProject.Category = project.Category;
+                newProject.Customizable = project.Customizable;
+                newProject.IconPath = project.IconPath;
+                newProject.ImageSplashScreen = project.ImageSplashScreen;
+                newProject.InstallationGUID = project.InstallationGUID;
+                newProject.ProjectDescription = project.ProjectDescription;
+                newProject.ProjectName = project.ProjectName;
                 // Tabbed, MDI and SDI map by name. Any other value falls back to Tabbed.
                 if (project.SoftwareInterface == Software.DocumentInterface.Tabbed)
                 {
-                    oldProject.SoftwareInterface =
+                    newProject.SoftwareInterface =
                     SoftwareObject.DocumentInterface.Tabbed;
                 }
                 else if (project.SoftwareInterface == Software.DocumentInterface.MDI)
                 {
-                    oldProject.SoftwareInterface =
+                    newProject.SoftwareInterface =
                     SoftwareObject.DocumentInterface.MDI;
                 }
                 else if (project.SoftwareInterface == Software.DocumentInterface.SDI)
                 {
-                    oldProject.SoftwareInterface =
+                    newProject.SoftwareInterface =
                     SoftwareObject.DocumentInterface.SDI;
                 }
                 else
                 {
-                    oldProject.SoftwareInterface =
+                    newProject.SoftwareInterface =
                     SoftwareObject.DocumentInterface.Tabbed;
                 }
 
-                oldProject.SoftwareSkin = project.SoftwareSkin;
-                oldProject.SoftwareTitle = project.SoftwareTitle;
-                oldProject.SoftwareVersion = project.SoftwareVersion;
+                newProject.SoftwareSkin = project.SoftwareSkin;
+                newProject.SoftwareTitle = project.SoftwareTitle;
+                newProject.SoftwareVersion = project.SoftwareVersion;
 
                 // Committed through the licence object's own session before any forms are
                 // converted, so the trial data persists even if a later step throws.
@@ -73,12 +73,12 @@ namespace Esb.UI.Helper
                 oldLic.Session.CommitTransaction();
 
                 // Forms must all exist before the relation loop, because relations look their
-                // forms up by name in oldProject.Forms.
+                // forms up by name in newProject.Forms.
                 foreach (BO bo in project.CustomObjects)
                 {
                     FormObject form = UpdateFormObject(bo, session);
 
-                    oldProject.Forms.Add(form);
+                    newProject.Forms.Add(form);
                 }
 
                 foreach (BORelation relation in project.ObjectRelations)
@@ -90,9 +90,9 @@ namespace Esb.UI.Helper
                     BO child = project.CustomObjects.FirstOrDefault(c => c ==
                     relation.ChildBO);
                     FormRelationObject rel = new FormRelationObject(session);
-                    FormObject parentForm = oldProject.Forms.FirstOrDefault(c =>
+                    FormObject parentForm = newProject.Forms.FirstOrDefault(c =>
                     c.Name == parent.BOName);
-                    FormObject childForm = oldProject.Forms.FirstOrDefault(c =>
+                    FormObject childForm = newProject.Forms.FirstOrDefault(c =>
                     c.Name == child.BOName);
                     rel.ParentForm = parentForm;
                     rel.ChildForm = childForm;
@@ -115,18 +115,18 @@ namespace Esb.UI.Helper
                             break;
                     }
 
-                    oldProject.FormRelations.Add(rel);
+                    newProject.FormRelations.Add(rel);
                 }
 
                 // Each flag that is set adds its own enabled add-on. Flags that are off add
                 // nothing.
-                if (project.Reports) oldProject.Addons.Add(GetAddon(SoftwareComponent.Reports, session));
-                if (project.Charts) oldProject.Addons.Add(GetAddon(SoftwareComponent.Charting, session));
-                if (project.Security) oldProject.Addons.Add(GetAddon(SoftwareComponent.Security, session));
-                if (project.AuditTrail) oldProject.Addons.Add(GetAddon(SoftwareComponent.AuditTrial, session));
-                if (project.KPI) oldProject.Addons.Add(GetAddon(SoftwareComponent.KPI, session));
-                if (project.StateMachine) oldProject.Addons.Add(GetAddon(SoftwareComponent.StateMachine, session));
-                if (project.Dashboards) oldProject.Addons.Add(GetAddon(SoftwareComponent.Dashboards, session));
+                if (project.Reports) newProject.Addons.Add(GetAddon(SoftwareComponent.Reports, session));
+                if (project.Charts) newProject.Addons.Add(GetAddon(SoftwareComponent.Charting, session));
+                if (project.Security) newProject.Addons.Add(GetAddon(SoftwareComponent.Security, session));
+                if (project.AuditTrail) newProject.Addons.Add(GetAddon(SoftwareComponent.AuditTrial, session));
+                if (project.KPI) newProject.Addons.Add(GetAddon(SoftwareComponent.KPI, session));
+                if (project.StateMachine) newProject.Addons.Add(GetAddon(SoftwareComponent.StateMachine, session));
+                if (project.Dashboards) newProject.Addons.Add(GetAddon(SoftwareComponent.Dashboards, session));
 
                 // Saved layout comes from ModelChangeAspect rows when any exist. SingletonStore is
                 // read only when there are none.
@@ -137,7 +137,7 @@ namespace Esb.UI.Helper
 
                 // One Save and one commit cover everything created above. The connection is then
                 // closed before the unit of work is disposed.
-                oldProject.Save();
+                newProject.Save();
                 session.CommitTransaction();
                 session.DataLayer.Connection.Close();
             }
@@ -279,7 +279,6 @@ namespace Esb.UI.Helper
                     {
                         xml.LoadXmlString(single.XmlContent);
 
-                        var appsnode = xml.FindChild("Application");
                         foreach (XmlNode node in xml.Root.GetChildNodes())
                         {
                             string tag = node.Tag;
@@ -289,8 +288,7 @@ namespace Esb.UI.Helper
                             }
                         }
 
-                        string xmlstring = xml.Save();
-                        aspect.Xml = xmlstring;
+                        aspect.Xml = xml.Save();
                         mainDifference.Aspects.Add(aspect);
                         mainDifference.Save();
                     }
