@@ -188,10 +188,10 @@ namespace Esb.UI
                 return;
             }
 
-            var e = new DevExpress.XtraBars.Navigation.NavigationBarItem();
-            e.Text = (module as IModule).Caption;
-            e.Tag = module;
-            officeNavigation.Items.Add(e);
+            var navItem = new DevExpress.XtraBars.Navigation.NavigationBarItem();
+            navItem.Text = (module as IModule).Caption;
+            navItem.Tag = module;
+            officeNavigation.Items.Add(navItem);
         }
 
         public void RemoveNavigation(object module)

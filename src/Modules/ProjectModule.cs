@@ -190,13 +190,11 @@ namespace Esb.UI.Modules
             control.LibraryGallery = new FormLibraryGalleryViewModel(mainViewModel.LibraryService);
 
             projectViewModel.Control.Toolbox = control;
-            projectViewModel.FileLocation = projectViewModel.FileLocation;
 
-            ModelControl c = projectViewModel.Control;
             // The diagram control is hosted through an ElementHost so it can sit inside the
             // WinForms tab page, filling it.
             ElementHost diagramHost = new ElementHost();
-            diagramHost.Child = c;
+            diagramHost.Child = projectViewModel.Control;
             diagramHost.Dock = DockStyle.Fill;
 
             tabDiagram.Controls.Add(diagramHost);
@@ -311,14 +309,14 @@ namespace Esb.UI.Modules
         {
             // Sender is the in-place SearchControl, not the repository item, so the typed text is
             // read from it.
-            var v = (DevExpress.XtraEditors.SearchControl)sender;
+            var searchControl = (DevExpress.XtraEditors.SearchControl)sender;
             // Only the search button starts a lookup. The clear button only clears the box.
             if (e.Button is DevExpress.XtraEditors.Repository.SearchButton)
             {
                 // An empty box with no value never starts a search.
-                if (v.EditValue != null)
+                if (searchControl.EditValue != null)
                 {
-                    projectViewModel.FindForm(v.EditValue.ToString());
+                    projectViewModel.FindForm(searchControl.EditValue.ToString());
                 }
             }
         }

@@ -37,7 +37,7 @@ namespace Esb.UI.ViewModels
         {
             // The list is cleared first because each change event rebuilds it from scratch.
             GalleryItems.Clear();
-            foreach (var item in (IEnumerable<FormObject>)library.LibraryItems)
+            foreach (var item in library.LibraryItems)
             {
                 GalleryItems.Add(new LibraryToolboxItem()
                 {

@@ -29,7 +29,7 @@ namespace Esb.UI.ViewModels
             items = new XPCollection<FormObject>(session, true);
         }
         #endregion
-        #region IFormLibraryService
+        #region IFormLibrary
 
 
         public XPCollection<FormObject> LibraryItems

@@ -41,7 +41,7 @@ namespace Esb.UI.ViewModels
         {
             get
             {
-                return (XPCollection<ProjectObject>)this.ViewModelObjects;
+                return this.ViewModelObjects;
             }
         }
         #endregion

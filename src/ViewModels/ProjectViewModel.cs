@@ -110,7 +110,6 @@ namespace Esb.UI.ViewModels {
             // Test set to true, and is told not to repair or restore the database.
             proc.StartInfo.Arguments = SoftwareSetting.GetStringArguments(set);
             proc.Start();
-            proc = null;
         }
 
         /// <summary>
