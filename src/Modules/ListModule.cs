@@ -110,7 +110,7 @@ namespace Esb.UI.Modules
         private void RefreshList()
         {
             var selected = listViewModel.SelectedItem;
-            var projects = listViewModel.ViewModelObjects.Cast<ProjectObject>().Where(c => !c.IsDeleted).ToList();
+            var projects = listViewModel.ViewModelObjects.Where(c => !c.IsDeleted).ToList();
             grid.DataSource = projects;
             grid.ClearSelection();
             var index = projects.IndexOf(selected as ProjectObject);

@@ -6,7 +6,7 @@ namespace QuabeRa.Xaf.ModuleBase.Services
 {
     /// <summary>
     /// The modal window of FlyoutService: the control above an OK and a Cancel button. A test
-    /// finds it in Application.OpenForms and clicks ButtonOk or ButtonCancel.
+    /// finds it in Application.OpenForms and presses its OK or Cancel button.
     /// </summary>
     public class FlyoutForm : XtraForm
     {
